@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace mbfix
+{
+    partial class NativeLoggerHandle : IDisposable
+    {
+        unsafe IMBLogger* m_ptr;
+
+        public unsafe NativeLoggerHandle()
+        {
+            m_ptr = null;
+        }
+
+        public unsafe IMBLogger* Get()
+        {
+            return m_ptr;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Only explicit disposal calls ou; a false argument releases nothing.
+            if (disposing)
+                ou();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            // Keeps this reachable until disposal has finished.
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace mbfix
+{
+    public class Repair : IDisposable
+    {
+        readonly NativeLoggerHandle _mblogger;
+
+        public void Reserved()
+        {
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                }
+                finally
+                {
+                    // Sits in a finally block so a thread abort cannot interrupt the release.
+                    _mblogger.Dispose();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            // Keeps this reachable until disposal and finalizer suppression complete.
+            GC.KeepAlive(this);
+        }
+    }
+}
