@@ -17,6 +17,16 @@ namespace mbfix
             return m_ptr;
         }
 
+        unsafe void ou()
+        {
+            IMBLogger* ptr = m_ptr;
+            if (ptr != null)
+            {
+                m_ptr = null;
+                ptr->Release();
+            }
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only explicit disposal calls ou; a false argument releases nothing.
