@@ -8,6 +8,11 @@ namespace mbfix
     {
         readonly NativeLoggerHandle _mblogger;
 
+        public Repair()
+        {
+            _mblogger = new NativeLoggerHandle();
+        }
+
         public void Reserved()
         {
         }

@@ -29,5 +29,14 @@ namespace mbfix.Tests
             Assert.Equal(1, s_released);
             Assert.True(handle.Get() == null);
         }
+
+        [Fact]
+        public void RepairCanBeDisposedTwice()
+        {
+            var repair = new Repair();
+            repair.Reserved();
+            repair.Dispose();
+            repair.Dispose();
+        }
     }
 }
