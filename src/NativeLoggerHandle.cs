@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace mbfix
 {
@@ -27,7 +26,7 @@ namespace mbfix
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             // Only explicit disposal calls ou; a false argument releases nothing.
             if (disposing)

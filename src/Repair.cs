@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace mbfix
 {
@@ -16,7 +15,7 @@ namespace mbfix
         {
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
